@@ -38,7 +38,7 @@ namespace Obravel.Probability.DAL.Migrations
                     {
                         DropedBaseItemId = c.Int(nullable: false),
                         Slot = c.Short(nullable: false),
-                        MinCount = c.Int(nullable: false),
+                        Count = c.Int(nullable: false),
                     })
                 .PrimaryKey(t => new { t.DropedBaseItemId, t.Slot });
             

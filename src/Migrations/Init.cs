@@ -7,29 +7,28 @@ namespace Obravel.Probability.DAL.Migrations
     {
         public override void Up()
         {
-            // Id has no identity option, so the database does not generate keys; every insert must
-            // supply its own Id.
+            // Id is an identity, so the database generates the keys.
             CreateTable(
                 "dbo.BaseItemProbabilities",
                 c => new
                     {
-                        Id = c.Long(nullable: false),
-                        Version = c.Int(nullable: false),
-                        Depth = c.Short(nullable: false),
-                        ItemId = c.Int(nullable: false),
-                        Description = c.String(unicode: false),
+                        Id = c.Long(nullable: false, identity: true),
+                        DropedBaseItemId = c.Int(nullable: false),
+                        Slot = c.Short(nullable: false),
+                        BaseItemId = c.Int(nullable: false),
+                        Value = c.String(unicode: false),
                         Probability = c.Double(nullable: false),
                     })
                 .PrimaryKey(t => t.Id);
             
-            // Value is non-Unicode, like Description above.
+            // Value is non-Unicode, like BaseItemProbabilities.Value above.
             CreateTable(
                 "dbo.CustomParameters",
                 c => new
                     {
-                        Id = c.Short(nullable: false),
+                        Id = c.Byte(nullable: false),
                         Value = c.String(unicode: false),
-                        LastUpdateDT = c.DateTime(nullable: false),
+                        ChangedAt = c.DateTime(nullable: false),
                     })
                 .PrimaryKey(t => t.Id);
             
