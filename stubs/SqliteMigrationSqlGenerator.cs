@@ -83,7 +83,6 @@ namespace Stubs
                 case PrimitiveTypeKind.Byte: return "tinyint";
                 case PrimitiveTypeKind.Int16: return "smallint";
                 case PrimitiveTypeKind.Int32: return "int";
-                case PrimitiveTypeKind.Int64: return "bigint";
                 case PrimitiveTypeKind.Double: return "float";
                 case PrimitiveTypeKind.String: return "nvarchar";
                 case PrimitiveTypeKind.DateTime: return "datetime";
